@@ -285,6 +285,8 @@ namespace Scroller
             this.BorderlessChanged(Data.borderless, false);
             this.TopmostChanged(Data.topmost, false);
 
+            // Mono centres a CenterScreen form again after Load, which would undo the saved place.
+            StartPosition = FormStartPosition.Manual;
             if ((formX > -1) && (formY > -1))
                 Location = new Point(formX, formY);
             else
@@ -917,11 +919,11 @@ namespace Scroller
             FileInfo file = new FileInfo(Data.textFilePath);
             if (file.Exists)
             {
+                txtMessages.Clear();
                 using (StreamReader sr = new StreamReader(Data.textFilePath))
                 {
-                    // Each line becomes one active message in the default text colour. Lines are
-                    // appended to the loaded list and never replace it, so calling this again
-                    // repeats the file's lines.
+                    // Each line becomes one active message in the default text colour. The list is
+                    // emptied first, so reading the file again does not repeat its lines.
                     while (sr.Peek() >=0)
                     {
                         Message mess = new Message();
