@@ -37,11 +37,7 @@ namespace Scroller
 
         private static string FilePath
         {
-            get
-            {
-                string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Scroller");
-                return Path.Combine(folder, "settings.xml");
-            }
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Scroller", "settings.xml"); }
         }
 
         /// <summary>

@@ -156,10 +156,12 @@ namespace Scroller.Tests
                 Assert.Equal("HelpForm: Help", Modal(() => Menu(form, "helpToolStripMenuItem").PerformClick()));
                 Assert.Equal("AboutBox: About", Modal(() => Menu(form, "infoAboutToolStripMenuItem").PerformClick()));
 
-                MouseEventArgs left = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
-                form.GetType().GetMethod("notifyIcon_MouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { null, left });
+                // The tray has no event method of the form's own, so its handler is called as the icon would.
+                System.Reflection.MethodInfo trayClick = typeof(MainForm).GetMethod("notifyIcon_MouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                object[] left = { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) };
+                trayClick.Invoke(form, left);
                 Assert.Equal(0, form.Opacity);
-                form.GetType().GetMethod("notifyIcon_MouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { null, left });
+                trayClick.Invoke(form, left);
                 Assert.Equal(1, form.Opacity);
 
                 Menu(form, "exitToolStripMenuItem").PerformClick();
@@ -195,8 +197,8 @@ namespace Scroller.Tests
 
                 Get<Button>(dialog, "removeButton").PerformClick();
                 Assert.Empty(form.messages);
-                form.messages.Add(Message(4, true, "FFFFFF", "second"));
-                Get<Button>(dialog, "resetColorsButton").PerformClick();
+                Modal(add.PerformClick, f => { ((AddMessageDialog)f).messageTextBox.Text = "second"; f.DialogResult = DialogResult.OK; });
+                Assert.Single(form.messages);
                 Get<ContextMenuStrip>(dialog, "contextMenuStrip1").Items["removeToolStripMenuItem"].PerformClick();
                 Assert.Empty(form.messages);
             }
@@ -209,23 +211,11 @@ namespace Scroller.Tests
             {
                 form.messages.Add(Message(1, true, "FFFFFF", "text"));
                 SettingsDialog dialog = OpenSettings(form);
-                Get<Button>(dialog, "canvasColorButton").PerformClick();
-                ColorPaletteDialog palette = Open<ColorPaletteDialog>();
-                foreach (Control swatch in palette.Controls)
-                    if (swatch.BackColor == Color.Teal)
-                        Raise(swatch, "OnClick", EventArgs.Empty);
+                Assert.Equal(Color.Teal.ToArgb(), Pick(dialog, "canvasColorButton", 5).ToArgb());
                 Assert.Equal(Color.Teal.ToArgb(), form.canvasColor.ToArgb());
-                Assert.True(palette.IsDisposed);
-                Get<Button>(dialog, "defaultTextColorButton").PerformClick();
-                palette = Open<ColorPaletteDialog>();
-                Control red = palette.Controls[10];
-                Raise(red, "OnClick", EventArgs.Empty);
-                Assert.Equal(red.BackColor.ToArgb(), form.defaultTextColor.ToArgb());
-                Get<Button>(dialog, "messageTextColorButton").PerformClick();
-                palette = Open<ColorPaletteDialog>();
-                Control olive = palette.Controls[3];
-                Raise(olive, "OnClick", EventArgs.Empty);
-                Assert.Equal(Functions.ColorToHex(olive.BackColor), ((Message)form.messages[0]).color);
+                Assert.Null(Open<ColorPaletteDialog>());
+                Assert.Equal(Pick(dialog, "defaultTextColorButton", 10).ToArgb(), form.defaultTextColor.ToArgb());
+                Assert.Equal(Functions.ColorToHex(Pick(dialog, "messageTextColorButton", 3)), ((Message)form.messages[0]).color);
 
                 CG.FontCombo.CGFontCombo font = Get<CG.FontCombo.CGFontCombo>(dialog, "fontComboBox");
                 font.SelectedIndex = font.SelectedIndex == 0 ? 1 : 0;
@@ -257,6 +247,17 @@ namespace Scroller.Tests
                 dialog.Close();
                 Assert.True(form.TopMost);
             }
+        }
+
+        /// <summary>
+        /// Opens the colour popup of a colour button and clicks one of its swatches
+        /// </summary>
+        private static Color Pick(SettingsDialog dialog, string button, int swatch)
+        {
+            Get<Button>(dialog, button).PerformClick();
+            Control chosen = Open<ColorPaletteDialog>().Controls[swatch];
+            Raise(chosen, "OnClick", EventArgs.Empty);
+            return chosen.BackColor;
         }
 
         [Fact]

@@ -102,12 +102,7 @@ namespace Scroller.Tests
 
         public static void Pump(int milliseconds)
         {
-            Stopwatch watch = Stopwatch.StartNew();
-            do
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(5);
-            } while (watch.ElapsedMilliseconds < milliseconds);
+            PumpUntil(() => false, milliseconds);
         }
 
         public static T Get<T>(object target, string field)
@@ -129,8 +124,8 @@ namespace Scroller.Tests
         }
 
         /// <summary>
-        /// Runs an action that opens a modal window, hands that window to answer once it shows,
-        /// and closes it if answer did not; returns the window's type name and caption
+        /// Runs an action that opens a modal window, hands that window to answer once it shows, or
+        /// closes it where there is no answer; returns the window's type name and caption
         /// </summary>
         public static string Modal(Action action, Action<Form> answer = null)
         {
