@@ -395,7 +395,7 @@ namespace Scroller
                         string m = mess.message;
                         // Line breaks are turned into two spaces because a horizontal strip draws
                         // a single line with NoWrap.
-                        m = m.Replace("\r\n", "  ");
+                        m = m.Replace("\r\n", "  ").Replace("\n", "  ");
 
                         length = tempGraphics.MeasureString(m, drawFont);
                         blockWidth += ((int)length.Width) + BUFFER;
@@ -416,7 +416,7 @@ namespace Scroller
 
                         string message = mess.message;
 
-                        message = message.Replace("\r\n", "  ");
+                        message = message.Replace("\r\n", "  ").Replace("\n", "  ");
 
                         // Create drawing rectangle                        
                         length = tempGraphics.MeasureString(message, drawFont);

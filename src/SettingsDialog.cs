@@ -368,15 +368,14 @@ namespace Scroller {
 		}
 
 		/// <summary>
-		/// Finds the selected item's index by matching its Tag id. If none matches, itemIndex stays
-		/// 0 and the first item's text is changed, while the message that gets updated is still the
-		/// one with that id.
+		/// Finds the selected item's index among the list's own items by matching its Tag id, then
+		/// changes that item's text and the message with that id.
 		/// </summary>
 		private void ChangeListItem(string str) {
 			int itemIndex = 0;
 			try {
 				int id = (int)this.messageListView.SelectedItems[0].Tag;
-				ListView.ListViewItemCollection lvic = new ListView.ListViewItemCollection(this.messageListView);
+				ListView.ListViewItemCollection lvic = this.messageListView.Items;
 				foreach (ListViewItem lvi in lvic) {
 					if ((int)lvi.Tag == id) {
 						itemIndex = lvi.Index;

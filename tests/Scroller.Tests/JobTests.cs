@@ -63,6 +63,14 @@ namespace Scroller.Tests
                 form.DrawToBitmap(shown, new Rectangle(Point.Empty, shown.Size));
                 // The block is narrower than the window, so it is tiled up to its right edge.
                 Assert.True(HasColour(shown.Clone(new Rectangle(form.bitmap.Width + 10, 0, shown.Width - form.bitmap.Width - 10, shown.Height), shown.PixelFormat), Color.Red));
+                // A line break typed in a text box is drawn on the strip as two spaces.
+                Message red = (Message)form.messages[0];
+                red.message = "red  news";
+                form.CreateCanvas();
+                int joined = form.bitmap.Width;
+                red.message = "red\nnews";
+                form.CreateCanvas();
+                Assert.Equal(joined, form.bitmap.Width);
 
                 // The pointer of a fresh display rests where the window is centred.
                 Raise(form, "OnMouseLeave", EventArgs.Empty);
@@ -176,19 +184,21 @@ namespace Scroller.Tests
             {
                 SettingsDialog dialog = OpenSettings(form);
                 Button add = Get<Button>(dialog, "addButton");
-                Modal(add.PerformClick, f => { ((AddMessageDialog)f).messageTextBox.Text = "first"; f.DialogResult = DialogResult.OK; });
+                Modal(add.PerformClick, f => { ((AddMessageDialog)f).messageTextBox.Text = "First message"; f.DialogResult = DialogResult.OK; });
+                Modal(add.PerformClick, f => { ((AddMessageDialog)f).messageTextBox.Text = "Second message"; f.DialogResult = DialogResult.OK; });
                 Modal(add.PerformClick, f => f.DialogResult = DialogResult.OK);
-                Assert.Single(form.messages);
-                Message m = (Message)form.messages[0];
-                Assert.Equal("first", m.message);
+                Assert.Equal(2, form.messages.Count);
+                Message m = (Message)form.messages[1];
+                Assert.Equal("Second message", m.message);
                 Assert.Equal("FFFFFF", m.color);
                 Assert.True(m.active);
 
                 ListView list = Get<ListView>(dialog, "messageListView");
+                list.Items[1].Selected = true;
                 Get<TextBox>(dialog, "messageTextBox").Text = "edited";
                 Assert.Equal("edited", m.message);
-                Assert.Equal("edited", list.Items[0].Text);
-                list.Items[0].Checked = false;
+                Assert.Equal(new[] { "First message", "edited" }, new[] { list.Items[0].Text, list.Items[1].Text });
+                list.Items[1].Checked = false;
                 Assert.False(m.active);
 
                 m.color = "FF0000";
@@ -196,9 +206,7 @@ namespace Scroller.Tests
                 Assert.Equal("FFFFFF", m.color);
 
                 Get<Button>(dialog, "removeButton").PerformClick();
-                Assert.Empty(form.messages);
-                Modal(add.PerformClick, f => { ((AddMessageDialog)f).messageTextBox.Text = "second"; f.DialogResult = DialogResult.OK; });
-                Assert.Single(form.messages);
+                Assert.Equal("edited", ((Message)Assert.Single(form.messages)).message);
                 Get<ContextMenuStrip>(dialog, "contextMenuStrip1").Items["removeToolStripMenuItem"].PerformClick();
                 Assert.Empty(form.messages);
             }
