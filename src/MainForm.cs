@@ -362,10 +362,11 @@ namespace Scroller
             // The lines of the text file are used only while readTxt is on and at least one line
             // has been loaded; otherwise the message list is drawn.
             bool txt = (txtMessages.Count > 0) && Data.readTxt;
-            Graphics tempGraphics;
+            Graphics tempGraphics = null;
             Rectangle brushRect;
             SizeF length;
             StringFormat format = new StringFormat();
+            Bitmap oldBitmap = bitmap;
             try
             {
                 if (scrollHorizontally)
@@ -405,7 +406,10 @@ namespace Scroller
                     if (blockWidth == 0) blockWidth = 100;
 
                     // Create Block                                      
+                    tempGraphics.Dispose();
+                    Bitmap measuringBitmap = bitmap;
                     bitmap = new Bitmap(blockWidth, blockHeight);
+                    measuringBitmap.Dispose();
                     tempGraphics = Graphics.FromImage(bitmap);
                     tempGraphics.Clear(canvasColor);
 
@@ -432,6 +436,7 @@ namespace Scroller
 
                         // Draw string to screen.
                         tempGraphics.DrawString(message, drawFont, drawBrush, brushRect, format);
+                        drawBrush.Dispose();
 
                         length_tmp += (int)length.Width + BUFFER;
                     }
@@ -468,7 +473,10 @@ namespace Scroller
                     if (blockHeight == 0) blockHeight = 50;
 
                     // Create Block                    
+                    tempGraphics.Dispose();
+                    Bitmap measuringBitmap = bitmap;
                     bitmap = new Bitmap(ClientSize.Width, (int)blockHeight);
+                    measuringBitmap.Dispose();
                     tempGraphics = Graphics.FromImage(bitmap);
                     tempGraphics.Clear(canvasColor);
 
@@ -492,15 +500,19 @@ namespace Scroller
 
                         // Draw string to screen.                                                    
                         tempGraphics.DrawString(m, drawFont, drawBrush, brushRect, format);
+                        drawBrush.Dispose();
 
                         length_tmp += (int)length.Height + BUFFER;
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show("The messages could not be drawn: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
+            if (tempGraphics != null) tempGraphics.Dispose();
+            if (oldBitmap != null && oldBitmap != bitmap) oldBitmap.Dispose();
+            format.Dispose();
             // Rebuilding can pull focus to the main form, so an open settings dialog is given
             // focus back.
             if (settingsDialog != null)
@@ -887,7 +899,7 @@ namespace Scroller
             TopMost = false;
             HelpForm help = new HelpForm();
             help.ShowDialog();
-            TopMost = true;
+            TopMost = Data.topmost;
         }
 
         private void MainForm_HelpRequested(object sender, HelpEventArgs hlpevent)
@@ -895,7 +907,7 @@ namespace Scroller
             TopMost = false;
             HelpForm help = new HelpForm();
             help.ShowDialog();
-            TopMost = true;
+            TopMost = Data.topmost;
         }
         internal void BorderlessChanged(bool p, bool save)
         {

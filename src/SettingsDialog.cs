@@ -120,8 +120,8 @@ namespace Scroller {
 		}
 
 		/// <summary>
-		/// Data.Save runs before autoHide and activeTime are copied from the form, so those two
-		/// reach storage only through SaveAutoHide, not through Save.
+		/// Data.Save runs before activeTime is copied from the form, so it reaches storage only
+		/// through SaveAutoHide, not through Save; autoHide is already set when its box is toggled.
 		/// </summary>
 		private void SettingsDialog_FormClosed(object sender, FormClosedEventArgs e) {
 			Data.Save();
@@ -490,6 +490,12 @@ namespace Scroller {
 		private void topmostCheckBox_CheckedChanged(object sender, EventArgs e) {
 			if (!this.initializing) {
 				this.mainForm.TopmostChanged(topmostCheckBox.Checked, true);
+			}
+		}
+
+		private void autoHideCheckBox_CheckedChanged(object sender, EventArgs e) {
+			if (!this.initializing) {
+				Data.autoHide = this.autoHideCheckBox.Checked;
 			}
 		}
 
@@ -960,7 +966,7 @@ namespace Scroller {
 			this.autoHideCheckBox.TabIndex = 9;
 			this.autoHideCheckBox.Text = "Active Time:";
 			this.autoHideCheckBox.UseVisualStyleBackColor = true;
-			this.autoHideCheckBox.CheckedChanged += new EventHandler(this.borderlessCheckBox_CheckedChanged);
+			this.autoHideCheckBox.CheckedChanged += new EventHandler(this.autoHideCheckBox_CheckedChanged);
 			this.timeTextBox.Location = new Point(216, 374);
 			this.timeTextBox.Name = "timeTextBox";
 			this.timeTextBox.Size = new Size(77, 20);

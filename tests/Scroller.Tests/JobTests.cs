@@ -55,8 +55,11 @@ namespace Scroller.Tests
                 Assert.False(HasColour(form.bitmap, Color.Blue));
                 Assert.Equal(form.ClientSize.Width, form.bitmap.Width);
 
+                Bitmap vertical = form.bitmap;
                 form.scrollHorizontally = true;
                 form.ChangeDirection();
+                // A rebuild releases the block it replaces.
+                Assert.Throws<ArgumentException>(() => vertical.Width);
                 Assert.Equal(form.ClientSize.Height, form.bitmap.Height);
                 Assert.True(form.bitmap.Width < form.ClientSize.Width);
                 Bitmap shown = new Bitmap(form.ClientSize.Width, form.ClientSize.Height);
