@@ -235,16 +235,16 @@ namespace Scroller
         {
             // The wheel reports +120 per notch upward; it is negated so that rolling down advances
             // the text the same way normal scrolling does.
-            delta = (int)(-e.Delta);
+            delta = -e.Delta;
 
-            // wheelSpeed 100 => 1:1 
-            float conv = (float)wheelSpeed / (float)10;
+            // wheelSpeed 10 => 1:1
+            float conv = wheelSpeed / 10f;
             delta = (int)(delta / conv);
 
             if (scrollHorizontally)
                 xTicker += delta;
             else
-                yTicker += (int)((float)delta / (float)10);
+                yTicker += (int)(delta / 10f);
 
             // The clamp only limits the momentum set up below; the immediate jump above has
             // already used the unclamped delta.
@@ -253,7 +253,7 @@ namespace Scroller
             // The starting momentum is a third or so of the clamped delta. Example: delta 250
             // gives delta_speed 71, which deltaTimer then runs down by 1 every 25 ms, so the glide
             // lasts about 1.8 s.
-            delta_speed = (int)((float)delta / (float)3.5);
+            delta_speed = (int)(delta / 3.5f);
             // Stopping and then starting restarts the interval, so repeated wheel notches keep one
             // running glide rather than stacking ticks.
             deltaTimer.Stop();
@@ -269,9 +269,9 @@ namespace Scroller
             else if (delta_speed < 0) delta_speed++;
             else deltaTimer.Stop();
             if (scrollHorizontally)
-                xTicker += (int)delta_speed;
+                xTicker += delta_speed;
             else
-                yTicker += (int)delta_speed;
+                yTicker += delta_speed;
             Invalidate();
         }
 
@@ -475,7 +475,7 @@ namespace Scroller
                     // Create Block                    
                     tempGraphics.Dispose();
                     Bitmap measuringBitmap = bitmap;
-                    bitmap = new Bitmap(ClientSize.Width, (int)blockHeight);
+                    bitmap = new Bitmap(ClientSize.Width, blockHeight);
                     measuringBitmap.Dispose();
                     tempGraphics = Graphics.FromImage(bitmap);
                     tempGraphics.Clear(canvasColor);
@@ -531,7 +531,6 @@ namespace Scroller
                 Rectangle mainRectangle = new Rectangle(-blockWidth, -blockHeight, ClientSize.Width + blockWidth * 2, ClientSize.Height + blockHeight * 2);
                 if (scrollHorizontally)
                 {
-                    int i;
                     Rectangle textRectangle = new Rectangle(xTicker, 0, ClientSize.Width, ClientSize.Height);
 
                     // Draw for x=0.
@@ -539,7 +538,6 @@ namespace Scroller
 
                     // Draw forwards.
                     int right = ClientSize.Width - blockWidth + xTicker;                    
-                    i = 0;
                     // Each pass draws one more copy of the block further right, so a block
                     // narrower than the window repeats to fill it. Example: client width 300,
                     // blockWidth 100, xTicker 0 gives right values 200, 100, 0, so two extra
@@ -551,13 +549,11 @@ namespace Scroller
                         {
                             e.Graphics.DrawImage(bitmap, 0, 0, textRectangle, GraphicsUnit.Pixel);
                         }
-                        i++;
                         right -= blockWidth;
                     }
 
                     // Draw more backwards.
                     int left = -xTicker + blockWidth;
-                    i = 0;
                     // This loop runs a fixed number of times, roughly ten plus xTicker /
                     // blockWidth, however wide the window is; the intersection test discards
                     // copies that land off screen.
@@ -568,12 +564,10 @@ namespace Scroller
                         {
                             e.Graphics.DrawImage(bitmap, 0, 0, textRectangle, GraphicsUnit.Pixel);
                         }
-                        i++;
                     }
                 }
                 else
                 {
-                    int i;
                     Rectangle textRectangle = new Rectangle(0, yTicker, ClientSize.Width, ClientSize.Height);
 
                     // Draw for y=0.
@@ -581,7 +575,6 @@ namespace Scroller
 
                     // Draw forwards.
                     int bottom = ClientSize.Height - blockHeight + yTicker;
-                    i = 0;
                     while (bottom > 0)
                     {
                         textRectangle.Offset(0, -blockHeight);
@@ -589,13 +582,11 @@ namespace Scroller
                         {
                             e.Graphics.DrawImage(bitmap, 0, 0, textRectangle, GraphicsUnit.Pixel);
                         }
-                        i++;
                         bottom -= blockHeight;
                     }
 
                     // Draw more backwards.
                     int top = -yTicker + blockHeight;
-                    i = 0;
                     // Same fixed-count backward tiling as the horizontal case, with a bound of
                     // thirty blocks because vertical blocks are usually short compared with the
                     // window.
@@ -606,7 +597,6 @@ namespace Scroller
                         {
                             e.Graphics.DrawImage(bitmap, 0, 0, textRectangle, GraphicsUnit.Pixel);
                         }
-                        i++;
                     }
                 }
             }
@@ -774,7 +764,7 @@ namespace Scroller
         {
             if (e.Button == MouseButtons.Left)
                 if (this.Opacity == 0)
-                    Opacity = (float)opacity / (float)100;
+                    Opacity = opacity / 100f;
                 else
                     Opacity = 0f;
         }
@@ -889,9 +879,9 @@ namespace Scroller
             // Numpad digits jump to tenths of the block. Example: blockWidth 800 and key 3 gives
             // xTicker 240.
             if (scrollHorizontally)
-                xTicker = (int)((float)blockWidth / (float)10 * (float)percentage);
+                xTicker = (int)(blockWidth / 10f * percentage);
             else
-                yTicker = (int)((float)blockHeight / (float)10 * (float)percentage);
+                yTicker = (int)(blockHeight / 10f * percentage);
         }
 
         private void helpToolStripMenuItem_Click(object sender, EventArgs e)
