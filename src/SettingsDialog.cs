@@ -98,7 +98,7 @@ namespace Scroller {
 				this.canvasColorButton.ForeColor = this.mainForm.canvasColor;
 				this.defaultTextColorButton.ForeColor = this.mainForm.defaultTextColor;
 				this.boldCheckBox.Checked = this.mainForm.boldFont;
-				this.fontSizeUpDown.Value = (decimal)this.mainForm.fontSize;
+				this.fontSizeUpDown.Value = this.mainForm.fontSize;
 				this.antiAliasCheckBox.Checked = this.mainForm.antiAlias;
 				this.centeredCheckBox.Checked = this.mainForm.centerText;
 				this.borderlessCheckBox.Checked = Data.borderless;
@@ -305,8 +305,7 @@ namespace Scroller {
 			this.mainForm.opacity = this.opacityTrackBar.Value;
 			// The trackbar holds whole percent, 30-100, while Form.Opacity takes 0.0-1.0; a value
 			// of 75 gives 0.75.
-			float opacity = this.mainForm.opacity / 100F;
-			this.mainForm.Opacity = opacity;
+			this.mainForm.Opacity = this.mainForm.opacity / 100F;
 		}
 
 		private void directionChanged(object sender, EventArgs e) {
@@ -361,8 +360,7 @@ namespace Scroller {
 		/// </summary>
 		private void messageTextBox_TextChanged(object sender, EventArgs e) {
 			try {
-				string text = this.messageTextBox.Text;
-				this.ChangeListItem(text);
+				this.ChangeListItem(this.messageTextBox.Text);
 			} catch {
 			}
 		}
@@ -375,8 +373,7 @@ namespace Scroller {
 			int itemIndex = 0;
 			try {
 				int id = (int)this.messageListView.SelectedItems[0].Tag;
-				ListView.ListViewItemCollection lvic = this.messageListView.Items;
-				foreach (ListViewItem lvi in lvic) {
+				foreach (ListViewItem lvi in this.messageListView.Items) {
 					if ((int)lvi.Tag == id) {
 						itemIndex = lvi.Index;
 						break;
