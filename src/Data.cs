@@ -30,9 +30,9 @@ namespace Scroller
         /// </summary>
         private static Size formSize;
 
-        public static void SetMainform(MainForm p)
+        public static void SetMainform(MainForm form)
         {
-            mainForm = p;
+            mainForm = form;
         }
 
         private static string FilePath
@@ -176,9 +176,9 @@ namespace Scroller
             Save();
         }
 
-        public static void SaveReadText(bool b)
+        public static void SaveReadText(bool readText)
         {
-            readTxt = b;
+            readTxt = readText;
             Save();
         }
 

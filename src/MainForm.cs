@@ -899,18 +899,18 @@ namespace Scroller
             help.ShowDialog();
             TopMost = Data.topmost;
         }
-        internal void BorderlessChanged(bool p, bool save)
+        internal void BorderlessChanged(bool borderless, bool save)
         {
-            Data.borderless = p;
+            Data.borderless = borderless;
             if (Data.borderless)
                 this.FormBorderStyle = FormBorderStyle.None;
             else
                 this.FormBorderStyle = FormBorderStyle.SizableToolWindow;
             if (save) Data.SaveBorderlessState();
         }
-        internal void TopmostChanged(bool p, bool save)
+        internal void TopmostChanged(bool topmost, bool save)
         {
-            Data.topmost = p;
+            Data.topmost = topmost;
             TopMost = Data.topmost;
             if (save) Data.SaveTopmostState();
         }

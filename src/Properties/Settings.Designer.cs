@@ -25,8 +25,8 @@ namespace Scroller {
         
         private static Scroller.MainForm mainForm;
 
-        public static void SetMainform(Scroller.MainForm p) {
-            mainForm = p;
+        public static void SetMainform(Scroller.MainForm form) {
+            mainForm = form;
         }
         
         public static string ColorToHex(System.Drawing.Color color) {
