@@ -30,21 +30,14 @@ namespace Scroller {
         }
         
         public static string ColorToHex(System.Drawing.Color color) {
-            string R;
-            string G;
-            string B;
-            System.Byte byteR = color.R;
-            R = byteR.ToString("X");
-            System.Byte byteG = color.G;
-            G = byteG.ToString("X");
-            System.Byte byteB = color.B;
-            B = byteB.ToString("X");
-            return ((R.Length == 1 ? "0" : "") + (R + ((G.Length == 1 ? "0" : "") + (G + ((B.Length == 1 ? "0" : "") + B)))));
+            string R = color.R.ToString("X");
+            string G = color.G.ToString("X");
+            string B = color.B.ToString("X");
+            return (R.Length == 1 ? "0" : "") + R + (G.Length == 1 ? "0" : "") + G + (B.Length == 1 ? "0" : "") + B;
         }
         
         public static System.Drawing.Color HexToColor(string s) {
-            if (((s == null) 
-                        || (s == ""))) {
+            if (s == null || s == "") {
                 return System.Drawing.Color.Black;
             }
             else {
