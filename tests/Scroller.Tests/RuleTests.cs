@@ -7,7 +7,7 @@ using static Scroller.Tests.Ticker;
 namespace Scroller.Tests
 {
     /// <summary>
-    /// The rules the jobs rest on
+    /// The rules the features rest on
     /// </summary>
     public class RuleTests : TickerTest
     {

@@ -8,9 +8,9 @@ using static Scroller.Tests.Ticker;
 namespace Scroller.Tests
 {
     /// <summary>
-    /// One test a job of ../shared/JOBS.md, through the program's own forms
+    /// One test a feature, through the program's own forms
     /// </summary>
-    public class JobTests : TickerTest
+    public class FeatureTests : TickerTest
     {
         [Fact]
         public void Start_PlacesTheWindowAppliesTheSettingsAndScrolls()
